@@ -6,8 +6,8 @@ public class KeyManager : MonoBehaviour
     public TriballSpawner triballSpawner;
     public CameraManager cameraManager;
     /// <summary>
-    /// Runs after TriballSpawner.Start has filled its pool only if Unity calls that Start first;
-    /// Spawn indexes into the pool.
+    /// Runs after TriballSpawner.Awake has filled its pool, as Unity calls every Awake before any
+    /// Start; Spawn indexes into the pool.
     /// </summary>
     private void Start()
     {

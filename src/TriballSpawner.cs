@@ -12,7 +12,7 @@ public class TriballSpawner : MonoBehaviour
     public bool isRandom = false;
 
 
-    private void Start()
+    private void Awake()
     {
         // The pool is fixed at 40, the upper bound of startingCount and of the random count, so
         // Spawn and Despawn can index without allocating.
