@@ -20,17 +20,17 @@ public class JobTests
     [Fact]
     public void BackspaceResetsTheFieldWithTheNewCount()
     {
+        TriballSpawner triballSpawner = scene.OfType<TriballSpawner>().Single();
         foreach (GameObject bot in Program.Objects<AreaManager>(scene, "bots"))
         {
             bot.SetActive(false);
             bot.transform.position = new Vector3(9f, 9f, 9f);
         }
-        scene.OfType<TriballSpawner>().Single().startingCount = 5;
+        triballSpawner.startingCount = 5;
         Program.Frame(scene, "Backspace");
         AssertBotsPlaced();
         AssertBallsShown(5);
 
-        TriballSpawner triballSpawner = scene.OfType<TriballSpawner>().Single();
         triballSpawner.isRandom = true;
         Program.Frame(scene, "Backspace");
         Assert.InRange(triballSpawner.startingCount, 0, 39);
