@@ -49,8 +49,14 @@ public class AreaManager : MonoBehaviour
             triangles.Add(area[i + 2]);
         }
 
-        // Pick a random triangle
-        int randomTriangleIndex = Random.Range(0, triangles.Count / 3);
+        // Pick a random triangle, each with a chance in proportion to its area
+        int randomTriangleIndex = 0;
+        float totalArea = 0f;
+        for (int i = 0; i < triangles.Count / 3; i++) {
+            float triangleArea = Vector3.Cross(triangles[i * 3 + 1] - triangles[i * 3], triangles[i * 3 + 2] - triangles[i * 3]).magnitude;
+            totalArea += triangleArea;
+            if (Random.value * totalArea < triangleArea) randomTriangleIndex = i;
+        }
         Vector3 A = triangles[randomTriangleIndex * 3];
         Vector3 B = triangles[randomTriangleIndex * 3 + 1];
         Vector3 C = triangles[randomTriangleIndex * 3 + 2];
